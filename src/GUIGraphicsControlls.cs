@@ -84,6 +84,7 @@ public class GUIGraphicsControlls : MonoBehaviour {
 		{
 			
 			Vector2 pos = t.position;
+			pos.y = Screen.height - pos.y;
 			
 			if (btnForwardRect.Contains (pos)) {
 				print("you touch me ");

@@ -139,7 +139,7 @@ namespace UnityEngine {
 
 		public static void Collide(GameObject target, string tag){
 			Collision collision = new Collision { collider = new GameObject(tag) { tag = tag }.AddComponent<Collider>() };
-			foreach(Component component in target.components.ToList())
+			foreach(Component component in target.components)
 				Send(component, "OnCollisionEnter", collision);
 		}
 

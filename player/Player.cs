@@ -64,10 +64,12 @@ public static class Player {
 		foreach(string drawn in GUI.drawn)
 			Console.WriteLine("  " + drawn);
 		foreach(GameObject o in Engine.objects){
-			if(o.GetComponent<AudioSource>() != null)
-				Console.WriteLine("audio " + o.name + (o.GetComponent<AudioSource>().isPlaying ? " playing" : " paused"));
-			if(o.renderer != null && o.renderer.sharedMaterial != null)
-				Console.WriteLine("surface " + o.renderer.sharedMaterial.name + " alpha " + o.renderer.sharedMaterial.color.a);
+			AudioSource audio = o.GetComponent<AudioSource>();
+			if(audio != null)
+				Console.WriteLine("audio " + o.name + (audio.isPlaying ? " playing" : " paused"));
+			Material surface = o.renderer != null ? o.renderer.sharedMaterial : null;
+			if(surface != null)
+				Console.WriteLine("surface " + surface.name + " alpha " + surface.color.a);
 			CarMovementScript car = o.GetComponent<CarMovementScript>();
 			if(car != null)
 				Console.WriteLine("car: rear motor torque " + car.WheelColRR.motorTorque + ", brake torque " + car.WheelColRR.brakeTorque + ", engine pitch " + car.audio.pitch);

@@ -315,8 +315,11 @@ public class CarMovementScript : MonoBehaviour {
 			{
 
 				adds=false;
-				// Loads the next scene index in the build.
-				Application.LoadLevel(Application.loadedLevel+1);
+				// Loads the next scene index in the build; the last level, scene 16, goes back to scene 0.
+				if(Application.loadedLevel == 16)
+					Application.LoadLevel(0);
+				else
+					Application.LoadLevel(Application.loadedLevel+1);
 			}
 			// Marks this scene as cleared under its name, and it is written on every OnGUI call
 			// while the screen shows.

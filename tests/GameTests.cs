@@ -170,6 +170,9 @@ public class GameTests {
 		Start(16);
 		Run("hit Finish", "wait 0", "tap 408 316");
 		Assert.Equal(0, Application.loadedLevel);
+		Start(16);
+		Run("hit Finish", "wait 0", "tap 544 316");
+		Assert.Equal(0, Application.loadedLevel);
 	}
 
 	[Fact]

@@ -12,7 +12,7 @@ public class CarMovementScript : MonoBehaviour {
 	public float SteerForce;
 	public float AntiRoll;
 	private float brakevalue;
-	private float v;
+	private float motorTorque;
 	 private float EngineRPM;
 	private string textTime;
 	 private float levelTime=180;
@@ -21,12 +21,12 @@ public class CarMovementScript : MonoBehaviour {
 	 public GUISkin NewGUI;
 	 private bool toggleFwdGear;
 	 private bool toggleRevGear;
-	 private bool faliedlevl;
-	 private bool completeLevl;
-	 private bool guictrls;
+	 private bool failedLevel;
+	 private bool completeLevel;
+	 private bool showControls;
 	 private bool gamePaused;
 	 public AudioClip EngineSound;
-	 private bool adds;
+	 private bool showAd;
 
 
 	/// <summary>
@@ -34,14 +34,14 @@ public class CarMovementScript : MonoBehaviour {
 	/// when the component is created.
 	/// </summary>
 	Rect btnForwardRect = new Rect(Screen.width * 0.89f, Screen.height * 0.83f, Screen.width * 0.09f, Screen.height * 0.16f);
-	Rect breakBtnRect = new Rect(Screen.width * 0.76f, Screen.height * 0.87f, Screen.width * 0.09f, Screen.height * 0.12f);
+	Rect brakeBtnRect = new Rect(Screen.width * 0.76f, Screen.height * 0.87f, Screen.width * 0.09f, Screen.height * 0.12f);
 
 
 	void Start () {
 
 		// level start 
 		PlayerPrefs.SetInt("admob",3);
-		adds=false;
+		showAd=false;
 		// CollisionsCript sets this to 1 when the car touches Ground, and Update treats that as a
 		// failed level.
 		PlayerPrefs.SetInt("vaue",0);
@@ -61,24 +61,24 @@ public class CarMovementScript : MonoBehaviour {
 		}
 
 		// Lowering the centre of mass to -1 locally makes the car harder to tip.
-		Vector3 palnaka = rigidbody.centerOfMass;
-		palnaka.y = -1;
-		rigidbody.centerOfMass= palnaka;
+		Vector3 centerOfMass = rigidbody.centerOfMass;
+		centerOfMass.y = -1;
+		rigidbody.centerOfMass= centerOfMass;
 		toggleFwdGear=true;
 		toggleRevGear=false;
-		faliedlevl=false;
-		guictrls=true;
-		completeLevl=false;
+		failedLevel=false;
+		showControls=true;
+		completeLevel=false;
 		gamePaused=false;
 		titleStyletime =  new GUIStyle();
 		titleStyletime.fontSize =  Screen.width/32;
 		titleStyletime.normal.textColor = Color.green;
 		titleStyletime.alignment = TextAnchor.UpperCenter;
 		titleStyletime.fixedWidth=Screen.width;
-		adds=false;
+		showAd=false;
 	}
 	void Update () {
-		if(adds){
+		if(showAd){
 
 			PlayerPrefs.SetInt("admob",1);
 		}
@@ -88,16 +88,16 @@ public class CarMovementScript : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt("vaue")==1){
 			
-			faliedlevl=true;
-			guictrls=false;
+			failedLevel=true;
+			showControls=false;
 
 		}
 
 		// With timeScale 0 during pause, deltaTime is 0 and the timer stops.
 		levelTime-=Time.deltaTime;
-		// v comes from the touch handling further down, so the torque lags input by one frame.
-		WheelColRR.motorTorque =v;
-		WheelColRL.motorTorque =v;
+		// motorTorque comes from the touch handling further down, so the torque lags input by one frame.
+		WheelColRR.motorTorque =motorTorque;
+		WheelColRL.motorTorque =motorTorque;
 	    if(Input.GetKey ("space")){
 			
 			    brakevalue=30;
@@ -146,13 +146,13 @@ public class CarMovementScript : MonoBehaviour {
 				{
 					brakevalue=0;
 					if(toggleFwdGear)
-					v=20;
+					motorTorque=20;
 					if(toggleRevGear)
-					v=-20;
+					motorTorque=-20;
 				}
-				if(breakBtnRect.Contains(inputPoint))
+				if(brakeBtnRect.Contains(inputPoint))
 				{
-					v=0;
+					motorTorque=0;
 					brakevalue=30;
 
 				}
@@ -161,7 +161,7 @@ public class CarMovementScript : MonoBehaviour {
 		else{
 			// Only the motor is released here, so a brake stays on until forward is touched or
 			// space is released.
-			v=0;
+			motorTorque=0;
 
 		}
 
@@ -171,18 +171,18 @@ public class CarMovementScript : MonoBehaviour {
 	//if parked in water he will fail
 	public void OnCollisionEnter(Collision col){
 		// Once the level is complete, further Finish or Water hits are ignored.
-		if(!completeLevl){
+		if(!completeLevel){
 			if (col.collider.tag.Equals ("Finish")) {
-				guictrls=false;
-				faliedlevl=false;
-				completeLevl=true;
-				adds=true;
+				showControls=false;
+				failedLevel=false;
+				completeLevel=true;
+				showAd=true;
 		}
 		if (col.collider.tag.Equals ("Water")) {
-			guictrls=false;
-			faliedlevl=true;
-			completeLevl=false;
-			adds=true;
+			showControls=false;
+			failedLevel=true;
+			completeLevel=false;
+			showAd=true;
 		}
 		}
 	}
@@ -190,7 +190,7 @@ public class CarMovementScript : MonoBehaviour {
 		GUI.skin = NewGUI;
 		
 		
-		if(guictrls){
+		if(showControls){
 			
 			
 			GUILayout.Button(" Time: "+(int)(levelTime),titleStyletime);//displsy timer
@@ -198,8 +198,8 @@ public class CarMovementScript : MonoBehaviour {
 			// level.
 			if((int)levelTime == 0)
 			{
-				guictrls=false;
-				faliedlevl=true;
+				showControls=false;
+				failedLevel=true;
 				
 				
 			}
@@ -243,7 +243,7 @@ public class CarMovementScript : MonoBehaviour {
 			               string.Empty,NewGUI.customStyles[5]))// puse buttom
 			{
 				Time.timeScale=0;
-				guictrls=false;
+				showControls=false;
 				gamePaused=true;
 				
 			}
@@ -251,11 +251,11 @@ public class CarMovementScript : MonoBehaviour {
 			
 		}
 
-		if(faliedlevl)//in off level with fail
+		if(failedLevel)//in off level with fail
 		{
 			// Set on every OnGUI call while this screen shows, so it is cleared only right before
 			// a scene load.
-			adds=true;
+			showAd=true;
 			brakevalue=50;
 			
 			GUI.DrawTexture(new Rect(Screen.width*0.22f,Screen.height*0.22f,Screen.width*0.56f,Screen.height*0.46f),failbackgrnd);
@@ -266,7 +266,7 @@ public class CarMovementScript : MonoBehaviour {
 			{
 
 				print(Application.loadedLevel);
-				adds=false;
+				showAd=false;
 				Application.LoadLevel(Application.loadedLevel);
 
 			}
@@ -274,7 +274,7 @@ public class CarMovementScript : MonoBehaviour {
 			               string.Empty,NewGUI.customStyles[8]))// mein Men buttom
 			{
 				print("Mainmenu :(");
-				adds=false;
+				showAd=false;
 				Application.LoadLevel(0);
 				
 			}
@@ -282,25 +282,25 @@ public class CarMovementScript : MonoBehaviour {
 			
 		}
 		
-		if(completeLevl==true){
+		if(completeLevel==true){
 
 			// if the player competed level
 
 			brakevalue=50;
 			GUI.DrawTexture(new Rect(Screen.width*0.22f,Screen.height*0.22f,Screen.width*0.56f,Screen.height*0.46f),Completebackgrnd);
-			adds=true;
+			showAd=true;
 			if( GUI.Button( new Rect(Screen.width*0.27f,Screen.height*0.58f,Screen.width*0.14f,Screen.height*0.16f),
 			               string.Empty,NewGUI.customStyles[8]))// mein men btn
 			{
 				print("Mainmenu :(");
-				adds=false;
+				showAd=false;
 				Application.LoadLevel(0);
 				
 			}
 			if( GUI.Button( new Rect(Screen.width*0.44f,Screen.height*0.58f,Screen.width*0.14f,Screen.height*0.16f),
 			               string.Empty,NewGUI.customStyles[7]))// retry buttn
 			{
-				adds=false;
+				showAd=false;
 
 				// On scene 16 this button loads scene 0 instead of reloading.
 				if(Application.loadedLevel == 16)// last level will go back to lvel one
@@ -314,7 +314,7 @@ public class CarMovementScript : MonoBehaviour {
 			               string.Empty,NewGUI.customStyles[10]))// next btn
 			{
 
-				adds=false;
+				showAd=false;
 				// Loads the next scene index in the build; the last level, scene 16, goes back to scene 0.
 				if(Application.loadedLevel == 16)
 					Application.LoadLevel(0);
@@ -349,7 +349,7 @@ public class CarMovementScript : MonoBehaviour {
 			               string.Empty,NewGUI.customStyles[11]))// play buttonen pressd
 			{
 				gamePaused=false;
-				guictrls=true;
+				showControls=true;
 				Time.timeScale=1;
 			}
 			

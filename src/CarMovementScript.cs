@@ -128,9 +128,7 @@ public class CarMovementScript : MonoBehaviour {
 		rigidbody.drag  =(rigidbody.velocity.magnitude)/20;
 		EngineRPM =(WheelColFL.rpm+ WheelColFR.rpm)/2;
 		// Pitch is |rpm/300|+1, so 150 rpm gives 1.5 and a stopped car gives 1.
-		string gasando=(Mathf.Abs((EngineRPM)/MaxEngineRPM) + 1d).ToString();
-	
-		audio.pitch = float.Parse(gasando);
+		audio.pitch = Mathf.Abs(EngineRPM/MaxEngineRPM) + 1;
 
 		if(Input.touchCount>0){
 			

@@ -8,10 +8,10 @@ public class AdsLoad : MonoBehaviour {
 		DontDestroyOnLoad(this);
 
 		// Admob Ready
-		InterstitialAd new_admob_var = AdmobManager.PrepareInterstitialAd("Interstitial_1");
-			new_admob_var.AdUnitId = "ca-app-pub-0000000000000000/0000000000";
-			new_admob_var.Create();
-			new_admob_var.Load();
+		InterstitialAd ad = AdmobManager.PrepareInterstitialAd("Interstitial_1");
+			ad.AdUnitId = "ca-app-pub-0000000000000000/0000000000";
+			ad.Create();
+			ad.Load();
 
 	}
 	

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Start screen with two views sharing OnGUI: the main menu and the level grid, switched by
-/// mainmnu, with an exit dialog drawn over either.
+/// mainMenuShown, with an exit dialog drawn over either.
 /// </summary>
 public class mainMenu : MonoBehaviour {
 
@@ -17,7 +17,7 @@ public class mainMenu : MonoBehaviour {
 	public Texture2D Backgroundlevel;
 	public Texture2D exitBackground;
 	public GUISkin levelMenu;
-	private bool mainmnu = true;
+	private bool mainMenuShown = true;
 
 	void Start(){
 		Exitmenu = false;
@@ -56,7 +56,7 @@ public class mainMenu : MonoBehaviour {
 	/// </summary>
 	void OnGUI(){
 
-		if(mainmnu == true){
+		if(mainMenuShown == true){
 		
 		GUI.skin = MainMenuGUI;
 
@@ -64,7 +64,7 @@ public class mainMenu : MonoBehaviour {
 		
 		// The play button only switches to the level grid; no scene is loaded here.
 		if(GUI.Button(new Rect(Screen.width * 0.7f, Screen.height * 0.21f, Screen.width * 0.26f, Screen.height * 0.12f), "",MainMenuGUI.customStyles[0])){
-			mainmnu = false;
+			mainMenuShown = false;
 		}
 		
 		if(GUI.Button(new Rect(Screen.width * 0.7f, Screen.height * 0.41f, Screen.width * 0.26f, Screen.height * 0.12f), "",MainMenuGUI.customStyles[1])){
@@ -247,7 +247,7 @@ public class mainMenu : MonoBehaviour {
 			// Styles 0 to 14 are level icons, 15 the locked icon and 16 this back button, so the
 			// skin needs at least 17 custom styles.
 			if(GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.05f, Screen.width * 0.09f, Screen.height * 0.09f), "",levelMenu.customStyles[16])){
-				mainmnu = true;
+				mainMenuShown = true;
 			}
 
 		}
@@ -260,7 +260,7 @@ public class mainMenu : MonoBehaviour {
 			// quits.
 			if(GUI.Button(new Rect(Screen.width * 0.54f, Screen.height * 0.58f, Screen.width * 0.14f, Screen.height * 0.16f), "",MainMenuGUI.customStyles[8])){
 				print(Application.loadedLevel);
-				mainmnu = true;
+				mainMenuShown = true;
 				Exitmenu = false;
 			}
 			

@@ -1,4 +1,5 @@
 using UnityEngine;
+using com.microeyes.admob;
 
 public class showAds : MonoBehaviour {
 
@@ -6,14 +7,14 @@ public class showAds : MonoBehaviour {
 	void Start () {
 		// Kept across scene loads so this component keeps checking for a loaded ad in every level.
 		DontDestroyOnLoad(this);
-		var ad = com.microeyes.admob.AdmobManager.Get<com.microeyes.admob.InterstitialAd>("Interstitial_1");
+		var ad = AdmobManager.Get<InterstitialAd>("Interstitial_1");
 		ad.Create ();
 		ad.Load (); 
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		var ad = com.microeyes.admob.AdmobManager.Get<com.microeyes.admob.InterstitialAd>("Interstitial_1");
+		var ad = AdmobManager.Get<InterstitialAd>("Interstitial_1");
 		// The ad is shown only when the admob preference is exactly 1; a missing key reads as 0
 		// and shows nothing.
 		if (ad.IsLoaded && PlayerPrefs.GetInt("admob")== 1) {
